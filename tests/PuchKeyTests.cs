@@ -1,11 +1,26 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using PluginHost;
+using VVVV.PluginInterfaces.V1;
+using VVVV.PluginInterfaces.V2;
 using Xunit;
 
 namespace Tests
 {
+	[PluginInfo(Name = "Half")]
+	public class HalfNode : IPluginEvaluate
+	{
+		[Output("Output")]
+		public ISpread<double> FOutput;
+
+		public void Evaluate(int SpreadMax)
+		{
+			FOutput[0] = SpreadMax / 2.0;
+		}
+	}
+
 	public class PuchKeyTests
 	{
 		static string Codes(string name, params string[] frames)
@@ -36,6 +51,15 @@ namespace Tests
 		public void MaxKeysStopsFurtherKeys()
 		{
 			Assert.Equal("1|12|12", Codes("ValuePuchKeyNode", "MaxKeys=2 LastKey=1 MouseLeft=true", "LastKey=2", "LastKey=3"));
+		}
+
+		[Fact]
+		public void HostFillsPublicOutputOnlyPinsAndPrintsThemInvariantly()
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			var writer = new StringWriter();
+			Program.Run("Tests", new StringReader("\n"), writer);
+			Assert.Equal("Output=0.5", writer.ToString().Trim());
 		}
 	}
 }

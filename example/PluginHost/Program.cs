@@ -33,7 +33,7 @@ namespace PluginHost
 			var node = (IPluginEvaluate)Activator.CreateInstance(type);
 			var inputs = new Dictionary<string, IList>();
 			var outputs = new Dictionary<string, IList>();
-			foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+			foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				var input = field.GetCustomAttribute<InputAttribute>();
 				var output = field.GetCustomAttribute<OutputAttribute>();
@@ -60,8 +60,8 @@ namespace PluginHost
 					foreach (var value in pin[1].Split(','))
 						spread.Add(Convert.ChangeType(value, slice, CultureInfo.InvariantCulture));
 				}
-				node.Evaluate(inputs.Values.Max(spread => spread.Count));
-				writer.WriteLine(string.Join(" ", outputs.Select(pin => pin.Key + "=" + string.Join(",", pin.Value.Cast<object>()))));
+				node.Evaluate(inputs.Values.Select(spread => spread.Count).DefaultIfEmpty(1).Max());
+				writer.WriteLine(string.Join(" ", outputs.Select(pin => pin.Key + "=" + string.Join(",", pin.Value.Cast<object>().Select(value => Convert.ToString(value, CultureInfo.InvariantCulture))))));
 			}
 		}
 	}
