@@ -40,7 +40,7 @@ namespace VVVV.Nodes
 		//called when data for any output pin is requested
 		public void Evaluate(int SpreadMax)
         {
-            string g = "";
+            string key = "";
             for (int i = 0; i < SpreadMax; i++)
             {
                 if (FDel[0] && !string.IsNullOrEmpty(FCode[0]))
@@ -49,14 +49,14 @@ namespace VVVV.Nodes
                 }
                 if (FMouseLeft[0])
                 {
-                    g = FLastKey[i];
+                    key = FLastKey[i];
                 }
             }
             if (FReset[0])
             {
                 FCode[0] = "";
             }
-            FCode[0] = FCode[0] + g;
+            FCode[0] = FCode[0] + key;
 
         }
 	}

@@ -42,7 +42,7 @@ namespace VVVV.Nodes
 		//called when data for any output pin is requested
 		public void Evaluate(int SpreadMax)
 		{
-            String g = "";
+            String key = "";
             for (int i = 0; i < SpreadMax; i++)
             {
                 if (FDel[0] == true && FCode[0].Length > 0)
@@ -51,10 +51,10 @@ namespace VVVV.Nodes
                 }
                 if (FMouseLeft[0] == true)
                 {
-                    g = FLastKey[i];
+                    key = FLastKey[i];
                     if (FCode[0].Length >= FMaxKeys[0])
                     {
-                        g = "";
+                        key = "";
                     }
                 }
             }
@@ -62,7 +62,7 @@ namespace VVVV.Nodes
             {
                 FCode[0] = "";
             }
-            FCode[0] = FCode[0] + g;
+            FCode[0] = FCode[0] + key;
 		}
 	}
 }
